@@ -1,0 +1,171 @@
+using Microsoft.Win32;
+using System;
+using System.IO;
+using System.Reflection;
+using System.Speech.Synthesis;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Threading;
+using Word = Microsoft.Office.Interop.Word;
+
+
+namespace AudioDocs
+{
+    /// <summary>
+    /// Interaction logic for PDFToAudio.xaml
+    /// </summary>
+    public partial class PDFToAudio : Window
+    {
+        public PDFToAudio()
+        {
+            InitializeComponent();
+        }
+
+        SpeechSynthesizer synth;
+        private ComboBoxItem firstItem;
+        private int voiceIncr;
+        private string[] fileName;
+        private string[] names;
+        private int counter = 1;
+
+        private void PDFToAudio_Loaded(object sender, RoutedEventArgs e)
+        {
+            synth = new SpeechSynthesizer();
+            foreach (InstalledVoice voice in synth.GetInstalledVoices())
+            {
+                VoiceInfo info = voice.VoiceInfo;
+                ComboBoxItem item = new ComboBoxItem();
+                item.Content = info.Name;
+                ttsVoice.Items.Add(item);
+                if (voiceIncr == 0)
+                {
+                    firstItem = item;
+                    voiceIncr += 1;
+                }
+            }
+            ttsVoice.SelectedItem = firstItem;
+        }
+
+        private void browse_Click(object sender, RoutedEventArgs e)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Adobe PDF Documents (*.pdf)|*.pdf";
+            openFileDialog.Multiselect = true;
+            if (openFileDialog.ShowDialog() == true)
+            {
+                fileName = openFileDialog.FileNames;
+                names = openFileDialog.SafeFileNames;
+                var addFilenames = "";
+                foreach (var filename in names)
+                {
+                    addFilenames = addFilenames + filename + ", ";
+                }
+                selectedFileName.Text = addFilenames;
+            }
+        }
+
+        private void speakingRate_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            if (IsLoaded)
+            {
+                rateLabel.Content = (int)speakingRate.Value;
+            }
+        }
+
+        private void createAudioDocs_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                for (var i = 0; i < fileName.Length; i++)
+                {
+                    string file = fileName[i];
+                    if (file != "" && selectedDirName.Text != "")
+                    {
+                        String tempDir = selectedDirName.Text;
+                        String audioDir = tempDir + "\\" + names[i].Replace("pdf", "wav");
+                        FileStream fs = File.Create(audioDir);
+                        fs.Close();
+
+                        while (true)
+                        {
+                            if (synth.State == SynthesizerState.Ready)
+                            {
+                                synth.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(synth_SpeakCompleted);
+                                synth.SetOutputToWaveFile(audioDir);
+                                synth.Rate = (int)speakingRate.Value;
+                                synth.Volume = (int)volume.Value;
+                                ComboBoxItem selectedVoice = (ComboBoxItem)ttsVoice.SelectedItem;
+                                synth.SelectVoice(selectedVoice.Content.ToString());
+                                if (file.Contains("pdf"))
+                                {
+                                    var wordApp = new Word.Application();
+                                    Word.Documents wordDocs = wordApp.Documents;
+                                    Word.Document doc = wordDocs.Open(file);
+                                    doc.ActiveWindow.Selection.WholeStory();
+                                    doc.ActiveWindow.Selection.Copy();
+                                    IDataObject data = Clipboard.GetDataObject();
+                                    String sentence = data.GetData(DataFormats.Text).ToString();
+                                    object missing = System.Reflection.Missing.Value;
+                                    ((Word._Application)wordApp).Quit(missing, missing, missing);
+                                    synth.SpeakAsync(sentence);
+                                    Mouse.OverrideCursor = Cursors.Wait;
+                                    break;
+                                }
+                            }
+                            System.Threading.Thread.Sleep(5000);
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show("No output directory provided", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    }
+                }
+            } 
+            catch(Exception)
+            {
+                MessageBox.Show("No file provided for conversion", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
+        }
+
+        private void synth_SpeakCompleted(object sender, SpeakCompletedEventArgs e)
+        {
+            if (counter == fileName.Length)
+            {
+                Mouse.OverrideCursor = null;
+                MessageBox.Show("The AudioDoc(s) has been successfully created", "Success", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                counter = -1;
+                synth.Dispose();
+                this.Dispatcher.Invoke(new Action(() => { Close(); }));
+
+
+            }
+            else if (counter == -1)
+            {
+                //Do nothing
+            }
+            else
+            {
+                counter += 1;
+            }
+        }
+
+        private void volume_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            if (IsLoaded)
+            {
+                volAmount.Content = (int)volume.Value;
+            }
+        }
+
+        private void browseOut_Click(object sender, RoutedEventArgs e)
+        {
+            System.Windows.Forms.FolderBrowserDialog folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
+            System.Windows.Forms.DialogResult result = folderBrowserDialog.ShowDialog();
+            if (result == System.Windows.Forms.DialogResult.OK)
+            {
+                selectedDirName.Text = folderBrowserDialog.SelectedPath;
+            }
+        }
+    }
+}
