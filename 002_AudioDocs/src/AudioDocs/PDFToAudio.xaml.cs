@@ -83,7 +83,7 @@ namespace AudioDocs
                     if (file != "" && selectedDirName.Text != "")
                     {
                         String tempDir = selectedDirName.Text;
-                        String audioDir = tempDir + "\\" + names[i].Replace("pdf", "wav");
+                        String audioDir = tempDir + "\\" + Path.ChangeExtension(names[i], "wav");
                         FileStream fs = File.Create(audioDir);
                         fs.Close();
 
@@ -91,13 +91,14 @@ namespace AudioDocs
                         {
                             if (synth.State == SynthesizerState.Ready)
                             {
+                                synth.SpeakCompleted -= new EventHandler<SpeakCompletedEventArgs>(synth_SpeakCompleted);
                                 synth.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(synth_SpeakCompleted);
                                 synth.SetOutputToWaveFile(audioDir);
                                 synth.Rate = (int)speakingRate.Value;
                                 synth.Volume = (int)volume.Value;
                                 ComboBoxItem selectedVoice = (ComboBoxItem)ttsVoice.SelectedItem;
                                 synth.SelectVoice(selectedVoice.Content.ToString());
-                                if (file.Contains("pdf"))
+                                if (file.ToLower().Contains("pdf"))
                                 {
                                     var wordApp = new Word.Application();
                                     Word.Documents wordDocs = wordApp.Documents;
