@@ -32,6 +32,7 @@ namespace AudioDocs
         private void PDFToAudio_Loaded(object sender, RoutedEventArgs e)
         {
             synth = new SpeechSynthesizer();
+            synth.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(synth_SpeakCompleted);
             foreach (InstalledVoice voice in synth.GetInstalledVoices())
             {
                 VoiceInfo info = voice.VoiceInfo;
@@ -91,8 +92,6 @@ namespace AudioDocs
                         {
                             if (synth.State == SynthesizerState.Ready)
                             {
-                                synth.SpeakCompleted -= new EventHandler<SpeakCompletedEventArgs>(synth_SpeakCompleted);
-                                synth.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(synth_SpeakCompleted);
                                 synth.SetOutputToWaveFile(audioDir);
                                 synth.Rate = (int)speakingRate.Value;
                                 synth.Volume = (int)volume.Value;
