@@ -23,14 +23,14 @@ namespace AudioDocs
 
         private void aboutButton_Click(object sender, RoutedEventArgs e)
         {
-            About wordObj = new About();
-            wordObj.Show();
+            About aboutObj = new About();
+            aboutObj.Show();
         }
 
         private void pdfToAudio_Click(object sender, RoutedEventArgs e)
         {
-            PDFToAudio wordObj = new PDFToAudio();
-            wordObj.Show();
+            PDFToAudio pdfObj = new PDFToAudio();
+            pdfObj.Show();
         }
     }
 }
