@@ -25,7 +25,7 @@ namespace AudioDocs
         SpeechSynthesizer synth;
         private ComboBoxItem firstItem;
         private int voiceIncr;
-        private string[] fileName;
+        private string[] fileNames;
         private string[] names;
         private int counter = 1;
 
@@ -55,7 +55,7 @@ namespace AudioDocs
             openFileDialog.Multiselect = true;
             if (openFileDialog.ShowDialog() == true)
             {
-                fileName = openFileDialog.FileNames;
+                fileNames = openFileDialog.FileNames;
                 names = openFileDialog.SafeFileNames;
                 var addFilenames = "";
                 foreach (var filename in names)
@@ -78,21 +78,21 @@ namespace AudioDocs
         {
             try
             {
-                for (var i = 0; i < fileName.Length; i++)
+                for (var i = 0; i < fileNames.Length; i++)
                 {
-                    string file = fileName[i];
+                    string file = fileNames[i];
                     if (file != "" && selectedDirName.Text != "")
                     {
-                        String tempDir = selectedDirName.Text;
-                        String audioDir = tempDir + "\\" + Path.ChangeExtension(names[i], "wav");
-                        FileStream fs = File.Create(audioDir);
+                        String outputDir = selectedDirName.Text;
+                        String audioFile = outputDir + "\\" + Path.ChangeExtension(names[i], "wav");
+                        FileStream fs = File.Create(audioFile);
                         fs.Close();
 
                         while (true)
                         {
                             if (synth.State == SynthesizerState.Ready)
                             {
-                                synth.SetOutputToWaveFile(audioDir);
+                                synth.SetOutputToWaveFile(audioFile);
                                 synth.Rate = (int)speakingRate.Value;
                                 synth.Volume = (int)volume.Value;
                                 ComboBoxItem selectedVoice = (ComboBoxItem)ttsVoice.SelectedItem;
@@ -105,10 +105,10 @@ namespace AudioDocs
                                     doc.ActiveWindow.Selection.WholeStory();
                                     doc.ActiveWindow.Selection.Copy();
                                     IDataObject data = Clipboard.GetDataObject();
-                                    String sentence = data.GetData(DataFormats.Text).ToString();
+                                    String text = data.GetData(DataFormats.Text).ToString();
                                     object missing = System.Reflection.Missing.Value;
                                     ((Word._Application)wordApp).Quit(missing, missing, missing);
-                                    synth.SpeakAsync(sentence);
+                                    synth.SpeakAsync(text);
                                     Mouse.OverrideCursor = Cursors.Wait;
                                     break;
                                 }
@@ -130,7 +130,7 @@ namespace AudioDocs
 
         private void synth_SpeakCompleted(object sender, SpeakCompletedEventArgs e)
         {
-            if (counter == fileName.Length)
+            if (counter == fileNames.Length)
             {
                 Mouse.OverrideCursor = null;
                 MessageBox.Show("The AudioDoc(s) has been successfully created", "Success", MessageBoxButton.OK, MessageBoxImage.Asterisk);
