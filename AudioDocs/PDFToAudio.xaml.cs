@@ -118,13 +118,13 @@ namespace AudioDocs
                     }
                     else
                     {
-                        MessageBox.Show("No output directory provided", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show("No output directory provided", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                 }
             } 
             catch(Exception)
             {
-                MessageBox.Show("No file provided for conversion", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show("No file provided for conversion", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -133,7 +133,7 @@ namespace AudioDocs
             if (counter == fileNames.Length)
             {
                 Mouse.OverrideCursor = null;
-                MessageBox.Show("The AudioDoc(s) has been successfully created", "Success", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                MessageBox.Show("The AudioDoc(s) has been successfully created", "Success", MessageBoxButton.OK, MessageBoxImage.Information);
                 counter = -1;
                 synth.Dispose();
                 this.Dispatcher.Invoke(new Action(() => { Close(); }));

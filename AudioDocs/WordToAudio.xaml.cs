@@ -79,7 +79,7 @@ namespace AudioDocs
         {
             if (fileNames == null)
             {
-                MessageBox.Show("No file provided", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show("No file provided", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
             for (var i = 0; i < fileNames.Length; i++)
@@ -122,7 +122,7 @@ namespace AudioDocs
                 }
                 else
                 {
-                    MessageBox.Show("No file provided", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show("No file provided", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace AudioDocs
             if (counter == fileNames.Length)
             {
                 Mouse.OverrideCursor = null;
-                MessageBox.Show("The AudioDoc(s) has been successfully created", "Success", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                MessageBox.Show("The AudioDoc(s) has been successfully created", "Success", MessageBoxButton.OK, MessageBoxImage.Information);
                 counter = -1;
                 synth.Dispose();
                 this.Dispatcher.Invoke(new Action(() => { Close(); }));
