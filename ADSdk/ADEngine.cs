@@ -92,23 +92,8 @@ namespace ADSdk
             // Open a document
             WD.Document oDoc;
             object fileName = source;
-            object confirm = System.Reflection.Missing.Value;
-            object f = System.Reflection.Missing.Value;
-            object g = System.Reflection.Missing.Value;
-            object h = System.Reflection.Missing.Value;
-            object i = System.Reflection.Missing.Value;
-            object j = System.Reflection.Missing.Value;
-            object k = System.Reflection.Missing.Value;
-            object l = System.Reflection.Missing.Value;
-            object m = System.Reflection.Missing.Value;
-            object n = System.Reflection.Missing.Value;
-            object o = System.Reflection.Missing.Value;
-            object p = System.Reflection.Missing.Value;
-            object q = System.Reflection.Missing.Value;
-            object r = System.Reflection.Missing.Value;
-            object s = System.Reflection.Missing.Value;
-            object t = System.Reflection.Missing.Value;
-            oDoc = oDocs.Open(ref fileName, ref confirm, ref f, ref g, ref h,ref i, ref j, ref k, ref l, ref m, ref n, ref o, ref p, ref q, ref r, ref s, ref t);
+            object missing = System.Reflection.Missing.Value;
+            oDoc = oDocs.Open(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 
             // Select all the text and copy it
             oDoc.ActiveWindow.Selection.WholeStory();
@@ -119,8 +104,7 @@ namespace ADSdk
             string text = iData.GetData(DataFormats.Text).ToString();
 
             // Quit Word
-            object doNotSave = System.Reflection.Missing.Value;
-            oWord.Quit(ref doNotSave, ref doNotSave, ref doNotSave);
+            oWord.Quit(ref missing, ref missing, ref missing);
 
             return text;
         }
