@@ -71,7 +71,7 @@ namespace ADSdk
         [STAThread]
         public void ttsADSpeechSynthesizing()
         {
-            string text = ADdoWork();
+            string text = ADreadDocText();
             this.synth.Speak(text);
         }
 
@@ -81,7 +81,7 @@ namespace ADSdk
         }
 
         [STAThread]
-        private string ADdoWork()
+        private string ADreadDocText()
         {
             // Create an instance of Word.exe
             WD._Application oWord = new WD.Application();
